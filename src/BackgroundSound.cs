@@ -1,0 +1,17 @@
+using System;
+
+[Serializable]
+public class BackgroundSound : UnityEngine.MonoBehaviour
+{
+    public UnityEngine.GameObject musicOff;
+
+    public void Update()
+    {
+        // musicOff is shown unless MusicOn is exactly "True". This is checked every frame.
+        string value = UnityEngine.PlayerPrefs.GetString("MusicOn");
+        if (value == "True")
+            this.musicOff.SetActive(false);
+        else
+            this.musicOff.SetActive(true);
+    }
+}
