@@ -16,12 +16,15 @@ public class CameraMove : UnityEngine.MonoBehaviour
         waypoint = new UnityEngine.Vector3[2];
         waypoint[0] = UnityEngine.GameObject.Find("CameraWaypoint1").transform.position;
         waypoint[1] = UnityEngine.GameObject.Find("CameraWaypoint2").transform.position;
+        journeyLength = UnityEngine.Vector3.Distance(waypoint[0], waypoint[1]);
     }
 
     public void Update()
     {
         if (isTrigger)
         {
+            // Glides from the first waypoint to the second at speed units a second, then stays there.
+            this.transform.position = UnityEngine.Vector3.Lerp(waypoint[0], waypoint[1], (UnityEngine.Time.time - startTime) * speed / journeyLength);
         }
     }
 
@@ -29,7 +32,10 @@ public class CameraMove : UnityEngine.MonoBehaviour
     {
         // One click sets isTrigger, and nothing here clears it again.
         if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width * 0.1f, UnityEngine.Screen.height * 0.1f, UnityEngine.Screen.width * 0.1f, UnityEngine.Screen.height * 0.05f), "Move Camera"))
+        {
             isTrigger = true;
+            startTime = UnityEngine.Time.time;
+        }
     }
 
     public CameraMove()

@@ -141,10 +141,10 @@ public class Menu : UnityEngine.MonoBehaviour
 
             if (UnityEngine.GUI.Button(new UnityEngine.Rect(SW * 0.1f, SH * 0.13f, SW * 0.3f, SH * 0.11f), string.Empty, this.mySkin.customStyles[1]))
             {
-                // Shows the activity indicator, loads level 1 and requests an ad on the same
-                // click.
+                // Shows the activity indicator, loads level 2 (the game) and requests an ad on the
+                // same click.
                 this.StartCoroutine_Auto(this.Load());
-                UnityEngine.Application.LoadLevel(1);
+                UnityEngine.Application.LoadLevel(2);
                 this.loadDisplayAd();
             }
             if (UnityEngine.GUI.Button(new UnityEngine.Rect(SW * 0.1f, SH * 0.27f, SW * 0.3f, SH * 0.11f), string.Empty, this.mySkin.customStyles[4]))

@@ -118,10 +118,10 @@ public class Menu22 : UnityEngine.MonoBehaviour
                 // The click sound plays only while SoundOn is "True", at double volume scale.
                 if (UnityEngine.PlayerPrefs.GetString("SoundOn") == "True")
                     this.audio.PlayOneShot(this.buttonClick, 2);
-                // Shows the activity indicator and then loads level 1. No ad is requested here,
-                // unlike in Menu.
+                // Shows the activity indicator and then loads level 2 (the game). No ad is requested
+                // here, unlike in Menu.
                 this.StartCoroutine_Auto(this.Load());
-                UnityEngine.Application.LoadLevel(1);
+                UnityEngine.Application.LoadLevel(2);
             }
 
             if (UnityEngine.GUI.Button(new UnityEngine.Rect(SW * 0.63f, SH * 0.39f, SW * 0.238f, SH * 0.11f), string.Empty, this.mySkin.customStyles[2]))

@@ -201,6 +201,8 @@ void Start () {
 	if(Application.platform != RuntimePlatform.WindowsEditor){
 		Share.InitializeAdmob ();
 		Share.DisplayAdmob ();
+		pluginClassP = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+		jObjectP = pluginClassP.GetStatic<AndroidJavaObject>("currentActivity");
 	}
 	Invoke ("ForBirdsAudio", 1);
 	Invoke ("ForCrowAudio", 20);

@@ -106,5 +106,11 @@ namespace UnityEngine
             name = className;
             Console.WriteLine("Android class " + className);
         }
+
+        public T GetStatic<T>(string fieldName) where T : AndroidJavaObject, new()
+        {
+            Console.WriteLine("Android get " + name + "." + fieldName);
+            return new T { name = name + "." + fieldName };
+        }
     }
 }
