@@ -211,6 +211,7 @@ void Start () {
 	rectFire=new Rect(SW-SH*0.237f,  SH-SH*0.9f,SH*0.216f,SH*0.216f);
 	//Load Player Prefs Objects
 	SPlayerProperties.loadPlayerProperties();
+	bestScore = PlayerPrefs.GetInt("bestScore");
 	loadResources();
 	tankHealth=0;startTime=10f;
 	clockFGMaxWidth = clockFG.width;
