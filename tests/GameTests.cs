@@ -110,10 +110,12 @@ public class GameTests
         Assert.Equal(2, Application.loadedLevel);
     }
 
-    [Fact]
-    public void MenuQuitDialog()
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void QuitDialogOpensClosesAndQuits(bool menu22)
     {
-        Program.Start(1, false);
+        Program.Start(1, menu22);
         Run("key Escape");
         Assert.NotNull(Drawn("texQuit"));
         Click("button", 1);
@@ -125,7 +127,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Menu22MusicStoreAndQuitDialog()
+    public void Menu22MusicAndStore()
     {
         Program.Start(1, true);
         Run("wait 0.1");
@@ -138,13 +140,6 @@ public class GameTests
         Assert.True(music.enabled);
         Click("moreGames");
         Assert.True(Printed("OpenURL https://play.google.com/store/search?q=examplegames"));
-        Run("key Escape");
-        Click("button", 1);
-        Run("wait 0.1");
-        Assert.Null(Drawn("texQuit"));
-        Run("key Escape");
-        Click("button", 0);
-        Assert.True(Engine.quit);
     }
 
     [Theory]

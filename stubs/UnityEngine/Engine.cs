@@ -31,7 +31,7 @@ namespace UnityEngine
             }
         }
 
-        // Every object of the scene goes, statics stay; then the host builds the level.
+        // Every object of the scene goes, and what the last frame drew; statics stay. Then the host builds the level.
         public static void Load(int level)
         {
             foreach (GameObject o in objects)
@@ -41,6 +41,7 @@ namespace UnityEngine
             destroys.Clear();
             coroutines.Clear();
             pendingLevel = null;
+            GUI.drawn.Clear();
             Application.loadedLevel = level;
             buildLevel(level);
         }
