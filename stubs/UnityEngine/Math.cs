@@ -25,7 +25,6 @@ namespace UnityEngine
             this.z = z;
         }
 
-        public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
         public float magnitude { get { return (float)System.Math.Sqrt(Dot(this, this)); } }
         public Vector3 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : new Vector3(0, 0, 0); } }
 
