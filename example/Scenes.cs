@@ -123,14 +123,15 @@ public static class Scenes
     // The helicopters, a bird, a cannon bullet and a moving camera, away from the line of fire.
     private static void OtherScripts()
     {
-        GameObject heli = Obj("Helicopter", 40, 25, 50);
+        GameObject heli = Obj("Helicopter", 30, 25, 50);
         HeliAI h = heli.AddComponent<HeliAI>();
-        h.helitarget = Obj("HeliTarget", 40, 10, 50);
+        h.helitarget = Obj("HeliTarget", 40, 15, 50);
+        h.verticalDistance = 5;
         h.target = h.helitarget.transform;
-        h.rope = Obj("Rope", 40, 25, 50, heli);
+        h.rope = Obj("Rope", 30, 25, 50, heli);
         h.maxMovementSpeed = 5;
         HeliAIReturn r = Obj("ReturnHelicopter", 60, 10, 50).AddComponent<HeliAIReturn>();
-        r.target = Obj("ReturnTarget", 60, 10, 50).transform;
+        r.target = Obj("ReturnTarget", 60, 10, 0).transform;
         r.verticalDistance = 10;
         r.maxMovementSpeed = 5;
         r.heliChild = Obj("ReturnHeliChild", 60, 10, 50, r.gameObject);

@@ -41,12 +41,13 @@ public class BirdsMove : UnityEngine.MonoBehaviour
         if (UnityEngine.Vector3.Distance(this.cube1.transform.position, this.cube2.transform.position) < 20)
         {
             UnityEngine.MonoBehaviour.print("less than 50");
+            // Landing runs 5.03 seconds, then takeOff runs 4.967 seconds; both are timed once.
+            if (!landingAnim)
+                this.Invoke("wait", 5.03f);
             landingAnim = true;
             this.animation.Stop("flying");
             if (!landingOff)
                 this.animation.Play("landing");
-            // Landing runs 5.03 seconds, then takeOff runs 4.967 seconds.
-            this.Invoke("wait", 5.03f);
         }
     }
 

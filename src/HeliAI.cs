@@ -28,13 +28,12 @@ public class HeliAI : UnityEngine.MonoBehaviour
         UnityEngine.Vector3 relativePos = this.target.position - this.transform.position;
         // Aims verticalDistance below target.
         relativePos.y = relativePos.y - verticalDistance;
-        // Vector3.Min picks each component separately and does not cap length. Offset (10,0,0),
-        // deltaTime 0.02 and max speed 5 give (0.2,0,0) against (0.1,0,0), so the step is
-        // (0.1,0,0).
-        this.transform.position = this.transform.position + UnityEngine.Vector3.Min(relativePos * UnityEngine.Time.deltaTime, relativePos.normalized * maxMovementSpeed * UnityEngine.Time.deltaTime);
+        // The step is capped at maxMovementSpeed in any direction. Offset (10,0,0), deltaTime 0.02
+        // and max speed 5 give (0.2,0,0) capped to (0.1,0,0).
+        this.transform.position = this.transform.position + UnityEngine.Vector3.ClampMagnitude(relativePos * UnityEngine.Time.deltaTime, maxMovementSpeed * UnityEngine.Time.deltaTime);
         UnityEngine.MonoBehaviour.print(UnityEngine.Vector3.Distance(this.target.position, this.gameObject.transform.position));
-        // The rope appears only within 0.007 of target itself, not of the offset point.
-        if (UnityEngine.Vector3.Distance(this.target.position, this.gameObject.transform.position) < 0.007f)
+        // The rope appears within 0.007 of the offset point.
+        if (UnityEngine.Vector3.Distance(this.target.position - new UnityEngine.Vector3(0, verticalDistance, 0), this.gameObject.transform.position) < 0.007f)
             rope.gameObject.SetActive(true);
     }
 

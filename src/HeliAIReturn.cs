@@ -20,7 +20,7 @@ public class HeliAIReturn : UnityEngine.MonoBehaviour
         UnityEngine.Vector3 relativePos = this.target.position - this.transform.position;
         // Aims verticalDistance above target, the reverse of HeliAI.
         relativePos.y = relativePos.y + verticalDistance;
-        this.transform.position = this.transform.position + UnityEngine.Vector3.Min(relativePos * UnityEngine.Time.deltaTime, relativePos.normalized * maxMovementSpeed * UnityEngine.Time.deltaTime);
+        this.transform.position = this.transform.position + UnityEngine.Vector3.ClampMagnitude(relativePos * UnityEngine.Time.deltaTime, maxMovementSpeed * UnityEngine.Time.deltaTime);
         // Clears the jump-out flag every frame while this component runs.
         HeliAI.heliEnemiesJumpOut = false;
     }

@@ -38,6 +38,13 @@ public class Menu : UnityEngine.MonoBehaviour
 
     public void Start()
     {
+        // The screen size is sampled once, when the menu starts, so a later resolution or
+        // orientation change does not move the layout.
+        this.SW = UnityEngine.Screen.width;
+        this.SH = UnityEngine.Screen.height;
+        // Makes a bottom-left square with sides of 0.256 of the screen height. At 720 that is
+        // 184.32, with its top at y 535.68.
+        this.rectTryMe = new UnityEngine.Rect(0, UnityEngine.Screen.height - (UnityEngine.Screen.height * 0.256f), UnityEngine.Screen.height * 0.256f, UnityEngine.Screen.height * 0.256f);
         // timeScale carries over between scene loads, so this undoes a pause left by the previous
         // scene.
         UnityEngine.Time.timeScale = 1;
@@ -86,7 +93,7 @@ public class Menu : UnityEngine.MonoBehaviour
     public void OnGUI()
     {
         UnityEngine.GUI.skin = this.mySkin;
-        // Every rectangle is a fraction of the screen size taken in the constructor. On 1280x720
+        // Every rectangle is a fraction of the screen size taken at Start. On 1280x720
         // this one is at (870.4, 432), 384 by 216.
         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(SW * 0.68f, SH * 0.6f, SW * 0.30f, SH * 0.30f), this.BG);
         if (!isQuit)
@@ -193,14 +200,7 @@ public class Menu : UnityEngine.MonoBehaviour
 
     public Menu()
     {
-        // The screen size is sampled once, so a later resolution or orientation change does not
-        // move the layout.
-        this.SW = UnityEngine.Screen.width;
-        this.SH = UnityEngine.Screen.height;
         this.istexTryMe = true;
         this.closeDialog = true;
-        // Makes a bottom-left square with sides of 0.256 of the screen height. At 720 that is
-        // 184.32, with its top at y 535.68.
-        this.rectTryMe = new UnityEngine.Rect(0, UnityEngine.Screen.height - (UnityEngine.Screen.height * 0.256f), UnityEngine.Screen.height * 0.256f, UnityEngine.Screen.height * 0.256f);
     }
 }

@@ -29,6 +29,9 @@ public class Menu22 : UnityEngine.MonoBehaviour
 
     public void Start()
     {
+        // The screen size is read only once, when the menu starts.
+        this.SW = UnityEngine.Screen.width;
+        this.SH = UnityEngine.Screen.height;
         // timeScale carries over between scene loads, so the menu always runs at normal speed.
         UnityEngine.Time.timeScale = 1;
         // A missing key or any value other than "False" is stored as "True", so later checks only
@@ -178,9 +181,6 @@ public class Menu22 : UnityEngine.MonoBehaviour
 
     public Menu22()
     {
-        // The screen size is read only once, when the component is built.
-        this.SW = UnityEngine.Screen.width;
-        this.SH = UnityEngine.Screen.height;
         this.istexTryMe = true;
         this.closeDialog = true;
     }

@@ -60,6 +60,8 @@ public object x;
 public float speed=0.8f;
 //Power of enemy
 public int enemyPower=2;
+//Power left in each enemy hit so far
+Hashtable enemyPowers = new Hashtable();
 //GunBurst for Assault Rifle .5.56
 public int playerGunBurst=30;
 //GunBurst for Handgun
@@ -127,8 +129,8 @@ public AnimationClip aniGetHit;
 public AnimationClip hit1;
 public AnimationClip hit2;
 //View Variables
-float SW= Screen.width;
-float SH = Screen.height;
+float SW;
+float SH;
 public GUISkin guiSkin;
 Texture texPause;
 Texture texFire;
@@ -192,6 +194,8 @@ public bool isPlayWindCrossingAudio;
 public bool isbreathe;
 	
 void Start () {
+	SW = Screen.width;
+	SH = Screen.height;
 	stage = 1;
 	isSnipper = false;
 	counterRL = 8;
@@ -474,9 +478,9 @@ public void DrawPauseDialog() {
 		//MainMenu Button
 		if (GUI.Button (new Rect (SW*0.66f, SH*0.45f, SH*0.3f, SH*0.1f),"",guiSkin.customStyles[2])) 
 		{
-			GetComponent<AudioSource>().PlayOneShot(buttonClick,2);
-			if (PlayerPrefs.GetString("SoundOn")=="True")
 			AudioListener.volume=1;
+			if (PlayerPrefs.GetString("SoundOn")=="True")
+			GetComponent<AudioSource>().PlayOneShot(buttonClick,2);
 			StartCoroutine (Load());
 			isPause = false;
 			Application.LoadLevel (1);
@@ -610,6 +614,7 @@ public IEnumerator CameraJerk() {
 		DFireTime = (int)(Time.time + 0.5f);
 		if (DplayerGunBurst > 0) {
 			SPlayerProperties.GunTT.animation.Play("TTFire");
+			if (PlayerPrefs.GetString("SoundOn")=="True")
 			AudioSource.PlayClipAtPoint(TTFireSound, transform.position);
 			checkHit ();
 			Vector3 characterPos = character.transform.position;
@@ -658,12 +663,12 @@ public void changeWeapon() {
 		isRL=true;
 		SPlayerProperties.RL.SetActive(true);
 	}
-	if (SelWeapon == WEAPON_TT && !(Time.time <= timeReload)) {
+	if (SelWeapon == WEAPON_TT) {
 		PlayerPrefs.SetInt("SelectedGun", 1);
 		PlayerPrefs.Save();
 		SPlayerProperties.GunTT.SetActive(true);
 	}
-	if (SelWeapon == WEAPON_GUN && !(Time.time <= timeReload))
+	if (SelWeapon == WEAPON_GUN)
 		SPlayerProperties.GunMachine.SetActive(true);
 }
 
@@ -697,6 +702,7 @@ public void checkHit() {
 	if (SelWeapon == WEAPON_TT || SelWeapon == WEAPON_GUN) {
 			Debug.DrawLine(transform.position, hit.point, Color.red);
 			print (hit.collider.tag);
+		enemyPower = enemyPowers.ContainsKey(hit.collider) ? (int)enemyPowers[hit.collider] : 2;
 		switch (hit.collider.tag) {
 					case "StaticEnemyRifle":
 						HitStaticEnemyRifle ();
@@ -748,6 +754,7 @@ public void checkHit() {
 						break;
 
 				}
+		enemyPowers[hit.collider] = enemyPower;
 	
 	}
 			//RL Hit

@@ -163,6 +163,10 @@ public class GameTests
         Fire(1);
         Assert.NotNull(Drawn("Score : 0"));
         Assert.NotNull(Drawn("29 / 90"));
+        enemy.SetActive(false);
+        Fire(1);
+        Assert.NotNull(Drawn("Score : 0"));
+        enemy.SetActive(true);
         Fire(1);
         Assert.NotNull(Drawn("Score : 10"));
         Assert.False(enemy.GetComponent<CapsuleCollider>().enabled);
@@ -176,7 +180,11 @@ public class GameTests
     [Fact]
     public void HandgunReloadsAndWeaponButtonsSwapTheGuns()
     {
-        PlayerProperties guns = StartGame().SPlayerProperties;
+        PlayerFire f = StartGame();
+        PlayerProperties guns = f.SPlayerProperties;
+        f.playerGunBurst = 1;
+        Fire(1);
+        Assert.True(Time.time < f.timeReload);
         Click("texDifGun");
         Assert.True(guns.GunTT.activeSelf && !guns.GunMachine.activeSelf && !guns.RL.activeSelf);
         Assert.Equal(1, PlayerPrefs.GetInt("SelectedGun"));
@@ -339,14 +347,15 @@ public class GameTests
         Program.Start(2, false);
         float start = Time.time;
         GameObject heli = GameObject.Find("Helicopter"), rope = heli.GetComponent<HeliAI>().rope;
-        Transform target = GameObject.Find("HeliTarget").transform, back = GameObject.Find("ReturnHelicopter").transform;
-        float distance = Vector3.Distance(heli.transform.position, target.position);
+        Transform back = GameObject.Find("ReturnHelicopter").transform;
+        Vector3 from = heli.transform.position, backFrom = back.position;
         Run("wait 1");
-        Assert.True(Vector3.Distance(heli.transform.position, target.position) < distance);
+        // At most 5 a second, down and back as well: the helicopter descends, the other flies back.
+        Assert.InRange(Vector3.Distance(from, heli.transform.position), 4.9f, 5.01f);
+        Assert.InRange(Vector3.Distance(backFrom, back.position), 4.9f, 5.01f);
         Assert.False(rope.activeSelf);
-        Run("wait 7");
+        Run("wait 8.9");
         Assert.True(rope.activeSelf);
-        Run("wait 1.9");
         Assert.False(HeliAIReturn.heliDepart);
         Run("wait 0.2");
         Assert.True(HeliAIReturn.heliDepart);

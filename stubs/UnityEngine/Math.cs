@@ -38,7 +38,7 @@ namespace UnityEngine
 
         public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
 
-        public static Vector3 Min(Vector3 a, Vector3 b) { return new Vector3(System.Math.Min(a.x, b.x), System.Math.Min(a.y, b.y), System.Math.Min(a.z, b.z)); }
+        public static Vector3 ClampMagnitude(Vector3 v, float max) { return v.magnitude > max ? v.normalized * max : v; }
 
         // t is clamped to 0..1.
         public static Vector3 Lerp(Vector3 from, Vector3 to, float t) { return from + (to - from) * System.Math.Clamp(t, 0f, 1f); }
