@@ -109,7 +109,7 @@ public static class Scenes
         f.drums1 = Obj("Drums1", -3, 0, 10);
         f.drums2 = Obj("Drums2", -3, 0, 11);
         f.drums3 = Obj("Drums3", -3, 0, 12);
-        Obj("Spawner", 0, 0, 16).AddComponent<b>().enemy1 = Engine.Prefab(Enemy("StaticEnemyRifle", 0, null));
+        Obj("Spawner", 0, 0, 16).AddComponent<EnemySpawner>().enemy1 = Engine.Prefab(Enemy("StaticEnemyRifle", 0, null));
         Obj("Enemy_Origin_pt1", 0, 2, 16);
         Target("Health", 0, 18);
         Target("Metal", 0, 20);

@@ -1,7 +1,7 @@
 using System;
 
 [Serializable]
-public class b : UnityEngine.MonoBehaviour
+public class EnemySpawner : UnityEngine.MonoBehaviour
 {
     public UnityEngine.GameObject enemy1;
     private UnityEngine.GameObject enemyIns1;
@@ -45,7 +45,7 @@ public class b : UnityEngine.MonoBehaviour
         startInsEnemy1 = true;
     }
 
-    public b()
+    public EnemySpawner()
     {
         startInsEnemy1 = true;
         startInsEnemy2 = true;
