@@ -502,7 +502,7 @@ public void DrawGamePlayGUI() {
 
 	//Snipper GUI Button
 	if (GUI.Button(new Rect(SW -SH*0.146f, SH*0.401f, SH*0.128f, SH*0.128f), texSnipper,guiSkin.customStyles[5])) {
-		if (!(Time.time <= timeReload))
+		if (Time.time > timeReload)
 			isSnipper = !isSnipper;
 	}
 	fpcScript.enabled=true;
@@ -545,17 +545,17 @@ public void DrawGamePlayGUI() {
 				StartCoroutine (CameraJerk());
 		}
 		//Checking Damage sound And Fire Texture Shaking
-		if (SelWeapon==WEAPON_GUN && !(Time.time <= timeReload) && countReload >= 0 && playerGunBurst > 0 && !SPlayerProperties.GunMachine.animation.isPlaying) {
+		if (SelWeapon==WEAPON_GUN && Time.time > timeReload && countReload >= 0 && playerGunBurst > 0 && !SPlayerProperties.GunMachine.animation.isPlaying) {
 				gameObject.layer=1;
 				gameObject.layer = 2;
 				StartCoroutine (CameraJerk());
 		}
 		//Checking Damage sound And Fire Texture Shaking
-		if (SelWeapon==WEAPON_RL && counterRL<=0 && !(Time.time <= DFireTime)) {
+		if (SelWeapon==WEAPON_RL && counterRL<=0 && Time.time > DFireTime) {
 			DFireTime=(int)(Time.time+1);
 			if (PlayerPrefs.GetString("SoundOn")=="True")
 			AudioSource.PlayClipAtPoint(EmptyBurstSound, transform.position);
-		} else { if (SelWeapon==WEAPON_RL  && !(Time.time <= DFireTime)) {
+		} else { if (SelWeapon==WEAPON_RL  && Time.time > DFireTime) {
 				DFireTime=(int)(Time.time+1);
 				StartCoroutine (CameraJerk());
 			}
@@ -581,7 +581,7 @@ public void DrawGamePlayGUI() {
 		GUI.DrawTexture(new Rect(SW - SH * 0.237f, SH * 0.7f, SH * 0.216f, SH * 0.216f), texFire);
 		
 		//Pause GO
-	if (!(PlayerProperties.playerHealth <= 0))
+	if (PlayerProperties.playerHealth > 0)
 	if (GUI.Button(new Rect(SW *0.02f, SH *0.04f, SH * 0.108f, SH * 0.108f), texPause, guiSkin.customStyles[5]) || Input.GetKeyDown (KeyCode.Escape)) {
 		if (PlayerPrefs.GetString("SoundOn")=="True")
 			GetComponent<AudioSource>().PlayOneShot(buttonClick,2);
@@ -606,7 +606,7 @@ public IEnumerator CameraJerk() {
 		characterPos.y = transform.position.y+0.05f;
 		character.transform.position = characterPos;
 		}
-		if (!(Time.time <= timeReload) && playerGunBurst <= 0 && countReload > 0)
+		if (Time.time > timeReload && playerGunBurst <= 0 && countReload > 0)
 				ReloadWeapon ();
 	}
 	//Tommy Gun Firing Code
