@@ -8,8 +8,7 @@ public class BackgroundSound : UnityEngine.MonoBehaviour
     public void Update()
     {
         // musicOff is shown unless MusicOn is exactly "True". This is checked every frame.
-        string value = UnityEngine.PlayerPrefs.GetString("MusicOn");
-        if (value == "True")
+        if (UnityEngine.PlayerPrefs.GetString("MusicOn") == "True")
             this.musicOff.SetActive(false);
         else
             this.musicOff.SetActive(true);

@@ -883,8 +883,8 @@ public void HitTank() {
 }
 //Smoke or fire instantiate
 public void BuildingFire() {
-			GameObject prefabS = (GameObject)Instantiate (prefabBuildingSmoke, hit.collider.transform.position, hit.collider.transform.rotation);
-			GameObject prefabF = (GameObject)Instantiate (prefabBuildingFire, hit.collider.transform.position, hit.collider.transform.rotation);
+			Instantiate (prefabBuildingSmoke, hit.collider.transform.position, hit.collider.transform.rotation);
+			Instantiate (prefabBuildingFire, hit.collider.transform.position, hit.collider.transform.rotation);
 		}
 //Collection true for Next Zombie Level
 public void ActivateNextZombiesCollection() {
