@@ -664,7 +664,7 @@ public void changeWeapon() {
 		SPlayerProperties.RL.SetActive(true);
 	}
 	if (SelWeapon == WEAPON_TT) {
-		PlayerPrefs.SetInt("SelectedGun", 1);
+		PlayerPrefs.SetInt("SelectedGun", WEAPON_TT);
 		PlayerPrefs.Save();
 		SPlayerProperties.GunTT.SetActive(true);
 	}
@@ -908,7 +908,7 @@ public void ForWindCrossingAudio() {
 	}
 //Sets Player health to zero
 public void GameEndWrongly() {
-		PlayerProperties.playerHealth = 00;
+		PlayerProperties.playerHealth = 0;
 	}
 //delegate variable 
 public void LevelExplosionTrue() {
