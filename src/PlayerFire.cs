@@ -412,15 +412,15 @@ public void OnGUI() {
 				jObjectP.Call("hideInMobi");
 			}
 		}//Health Pack,Clock like Health Bar
-		float h;
+		float healthBarWidth;
 		if (PlayerProperties.playerHealth==1000)
-			h = ((currentHealth/100*btnHealthWidth)/1.23f);
+			healthBarWidth = ((currentHealth/100*btnHealthWidth)/1.23f);
 		else
 		{
 		currentHealth=PlayerProperties.playerHealth;
-		h = ((currentHealth/1000*btnHealthWidth)/1.23f);
+		healthBarWidth = ((currentHealth/1000*btnHealthWidth)/1.23f);
 		}		
-		GUI.DrawTexture(new Rect(SH*0.21f,  (btnHealthY+btnHealthY*0.55f), h,btnHealthHeight-btnHealthHeight*1.6f), clockFG);
+		GUI.DrawTexture(new Rect(SH*0.21f,  (btnHealthY+btnHealthY*0.55f), healthBarWidth,btnHealthHeight-btnHealthHeight*1.6f), clockFG);
 		GUI.DrawTexture (new Rect (btnHealthX, btnHealthY, btnHealthWidth, btnHealthHeight), clockBG);
 
 		
